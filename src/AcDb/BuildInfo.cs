@@ -1,0 +1,6 @@
+namespace Autodesk.AutoCAD.Internal;
+
+internal static class BuildInfo
+{
+    public const string DllName_AcDb = "acdb26.dll";
+}

@@ -1,0 +1,7 @@
+namespace CollaborationUtils
+{
+     public enum JSCallbackIndex
+    {
+        HomePageActivated = 0
+    }
+}

@@ -1,0 +1,11 @@
+namespace DesktopConnectorInterop
+{
+    public enum FileLockState
+    {
+        LockingNotSupported,
+        Unknown,
+        NotLocked,
+        LockedByMe,
+        LockedByOther
+    }
+}

@@ -1,0 +1,9 @@
+namespace DesktopConnectorInterop
+{
+    public enum ProjectType
+    {
+        None,
+        ACC,
+        BIM360
+    }
+}
