@@ -1,0 +1,34 @@
+using DesktopConnectorInterop.Resources;
+
+namespace CollaborationUtils
+{
+    public static class ErrorMessagesResouces
+    {
+        public static ErrorInfo DesktopConnectorApiRequiresUpdateMessage => new ErrorInfo(
+            strings.DESKTOPCONNECTOR_EXCEPTION_APIREQUIRESUPDATE_TITLE, strings.DESKTOPCONNECTOR_EXCEPTION_APIREQUIRESUPDATE_TEXT,
+            strings.DESKTOPCONNECTOR_EXCEPTION_APIREQUIRESUPDATE_FOOTTEXT, strings.DESKTOPCONNECTOR_EXCEPTION_APIREQUIRESUPDATE_FOOTLINK);
+
+        public static ErrorInfo DesktopConnectorRequireUpdateMessage => new ErrorInfo(
+            strings.DESKTOPCONNECTOR_EXCEPTION_REQUIRESUPDATE_TITLE, strings.DESKTOPCONNECTOR_EXCEPTION_REQUIRESUPDATE_TEXT,
+            strings.DESKTOPCONNECTOR_EXCEPTION_REQUIRESUPDATE_FOOTTEXT, strings.DESKTOPCONNECTOR_EXCEPTION_REQUIRESUPDATE_FOOTLINK);
+
+        public static ErrorInfo DesktopConnectorNotRunningMessage => new ErrorInfo(
+            strings.DESKTOPCONNECTOR_EXCEPTION_NOTRUNNING_TITLE, strings.DESKTOPCONNECTOR_EXCEPTION_NOTRUNNING_TEXT,
+            strings.DESKTOPCONNECTOR_EXCEPTION_NOTRUNNING_FOOTTEXT, strings.DESKTOPCONNECTOR_EXCEPTION_NOTRUNNING_FOOTLINK);
+
+        public static ErrorInfo DesktopConnectorNotInstalledMessage => new ErrorInfo(
+            strings.DESKTOPCONNECTOR_EXCEPTION_NOTINSTALLED_TITLE, strings.DESKTOPCONNECTOR_EXCEPTION_NOTINSTALLED_TEXT,
+            strings.DESKTOPCONNECTOR_EXCEPTION_NOTINSTALLED_FOOTTEXT, strings.DESKTOPCONNECTOR_EXCEPTION_NOTINSTALLED_FOOTLINK);
+
+        public static ErrorInfo DesktopConnectorApiErrorMessage => new ErrorInfo(
+            strings.DESKTOPCONNECTOR_EXCEPTION_APIEXCEPTION_TITLE, strings.DESKTOPCONNECTOR_EXCEPTION_APIEXCEPTION_TEXT,
+            strings.DESKTOPCONNECTOR_EXCEPTION_APIEXCEPTION_FOOTTEXT, strings.DESKTOPCONNECTOR_EXCEPTION_APIEXCEPTION_FOOTLINK);
+
+        public static ErrorInfo NoInternetConnectionErrorMessage => new ErrorInfo(
+            strings.DESKTOPCONNECTOR_EXCEPTION_NOTCONNECTED_TITLE, strings.DESKTOPCONNECTOR_EXCEPTION_NOTCONNECTED_TEXT);
+
+        public static ErrorInfo UserNotEntitledMessage => new ErrorInfo(
+            strings.DESKTOPCONNECTOR_USER_NOT_ENTITLED_TITLE, strings.DESKTOPCONNECTOR_USER_NOT_ENTITLED_TEXT,
+            strings.DESKTOPCONNECTOR_USER_NOT_ENTITLED_FOOTTEXT, strings.DESKTOPCONNECTOR_USER_NOT_ENTITLED_FOOTLINK);
+    }
+}

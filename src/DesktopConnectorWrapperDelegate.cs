@@ -1,0 +1,4 @@
+namespace DesktopConnectorInterop
+{
+    public delegate DesktopConnectorApiWrapper DesktopConnectorWrapperDelegate();
+}
