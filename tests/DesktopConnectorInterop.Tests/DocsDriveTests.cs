@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Autodesk.DesktopConnector.API;
 using CollaborationUtils;
