@@ -1,6 +1,5 @@
 using System;
 using CollaborationUtils;
-using static CollaborationUtils.ErrorMessagesResouces;
 
 namespace CollaborationUtils
 {
